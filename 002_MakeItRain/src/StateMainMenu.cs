@@ -35,7 +35,7 @@ namespace MakeItRain
         {
             SetupContentManager();
 
-            background = Content.Load<Texture2D>(@"screens\introscreen");
+            background = Content.Load<Texture2D>(@"Screens\introscreen");
 
             // Press Start Button
             pressStart = Content.Load<Texture2D>(@"options\pressstart");

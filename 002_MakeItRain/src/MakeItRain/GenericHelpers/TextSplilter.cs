@@ -60,6 +60,10 @@ namespace MakeItRain
             }
             return retString;
         }
+        public static TextData GetTextData(string input, int lineLength, SpriteFont font)
+        {
+            return new TextData { text = SplitText(input, lineLength) };
+        }
         public static void DrawText(SpriteBatch spriteBatch, SpriteFont font, float scale, Vector2 location, TextData textData, Color foreTextColor, Color backTextColor, float buttonColorM)
         {
             int lineSpacing = font.LineSpacing;

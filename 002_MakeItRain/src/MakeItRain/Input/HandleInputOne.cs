@@ -19,6 +19,7 @@ namespace MakeItRain
         public bool gamerUpdated;
         float thumbValue = .65f;
         float diagonalThumbValue = .2f;
+        bool gamePadSeen;   //has a gamepad been connected? Until then the keyboard keeps the game going
 
         public HandleInputOne(PlayerIndex _playerIndex)
         {
@@ -475,8 +476,8 @@ namespace MakeItRain
             curState = GamePad.GetState(playerIndex);
             keyState = Keyboard.GetState();
 
-
-            return curState.IsConnected;
+            gamePadSeen |= curState.IsConnected;
+            return curState.IsConnected || !gamePadSeen;
 
         }
 

@@ -19,7 +19,7 @@ namespace MakeItRain
         {
             isTrial = Guide.IsTrialMode;
             SetupContentManager();
-            chooseDancerTex = Content.Load<Texture2D>("Options\\choosedancer");
+            chooseDancerTex = Content.Load<Texture2D>("options\\choosedancer");
 
             for (int i=0; i < dancerPortraits.Length; i++)
             {

@@ -17,7 +17,7 @@ namespace MakeItRain
         public StateUpsell(GameState ps)
         {
             SetupContentManager();
-            dancerTex = Content.Load<Texture2D>("DancersAnimations\\kimi0");
+            dancerTex = Content.Load<Texture2D>("DancersAnimations\\Kimi0");
             string upsell = "Aren't you a baller? If so, how about you prove it and buy the full " +
                 "game so that you get see ALL the ladies and their dances. " + 
                 "What are you waiting for? Get back in there and Make it Rain!\r\n";
