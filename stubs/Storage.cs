@@ -31,7 +31,7 @@ namespace Microsoft.Xna.Framework.Storage
         {
             return Guide.Begin(s =>
             {
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MakeItRain");
+                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "MakeItRain");
                 Directory.CreateDirectory(folder);
                 selected = new StorageDevice(folder);
                 selectedConnected = true;

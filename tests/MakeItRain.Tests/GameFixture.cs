@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using DataTypes;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -69,6 +70,7 @@ namespace MakeItRain.Tests
             Saving.savesContainer = null;
             Game1.xboxInput.keyState = Game1.xboxInput.oldKeyState = new KeyboardState();
             Game1.xboxInput.curState = Game1.xboxInput.oldState = new GamePadState();
+            Exited();
         }
 
         /// <summary>
@@ -116,6 +118,34 @@ namespace MakeItRain.Tests
             return condition();
         }
 
+        /// <summary>
+        /// Whether Game1 has called Exit since the last look; the fixture's game goes on either way.
+        /// </summary>
+        public static bool Exited()
+        {
+            FieldInfo shouldExit = typeof(Game).GetField("_shouldExit", BindingFlags.Instance | BindingFlags.NonPublic);
+            bool exited = (bool)shouldExit.GetValue(Game);
+            shouldExit.SetValue(Game, false);
+            return exited;
+        }
+
+        /// <summary>
+        /// Turns the trial off until the returned scope is disposed.
+        /// </summary>
+        public static IDisposable FullGame()
+        {
+            Guide.IsTrialMode = false;
+            return new TrialBack();
+        }
+
+        class TrialBack : IDisposable
+        {
+            public void Dispose()
+            {
+                Guide.IsTrialMode = true;
+            }
+        }
+
         public static T Get<T>(object o, string field)
         {
             return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
@@ -128,7 +158,8 @@ namespace MakeItRain.Tests
     }
 
     /// <summary>
-    /// Put last in Game1's states, it is updated first: it sets the frame's input, then leaves.
+    /// Put last in Game1's states, it is updated first: it sets the frame's input, then leaves the list
+    /// at once, so that the states after it see the list as the game has it.
     /// </summary>
     class InputState : GameState
     {
@@ -139,8 +170,7 @@ namespace MakeItRain.Tests
         {
             Game1.xboxInput.keyState = keys;
             Game1.xboxInput.curState = pad;
-            Game1.gameStatesToRemove.Add(this);
-            Game1.gameStateRemoved = true;
+            Game1.gameStates.Remove(this);
         }
     }
 }

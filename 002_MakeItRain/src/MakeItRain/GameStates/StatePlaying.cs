@@ -189,6 +189,7 @@ namespace MakeItRain
         private void StatePlaying_popupAction(object sender, EventArgs e)
         {
             bool doRestart = (bool)sender;
+            this.popupAction -= StatePlaying_popupAction;
             if (doRestart)
             {
                 GameStateManager.RemoveAllStates();
