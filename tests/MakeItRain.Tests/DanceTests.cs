@@ -80,6 +80,7 @@ namespace MakeItRain.Tests
             Money missed = NextBill(playing);
             Play.Press(new[] { Keys.A, Keys.B, Keys.X, Keys.Y }.First(k => k != KeyOf(missed.button)));
             Assert.True(Play.Get<bool>(playing, "wrongButtonPressed"));
+            Play.Press(KeyOf(missed.button));
             Assert.Equal(score, Play.Get<int>(playing, "score"));
             Assert.Equal(1, NextBill(playing).value);
 

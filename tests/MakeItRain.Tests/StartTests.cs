@@ -86,6 +86,7 @@ namespace MakeItRain.Tests
         {
             StateMainMenu menu = new StateMainMenu();
             Play.Begin(menu);
+            int popups = StatePopup.popupCount;
             Play.Press(Keys.Down);
             Play.Press(Keys.Down);
             Play.Press(Keys.Enter);
@@ -95,6 +96,7 @@ namespace MakeItRain.Tests
             Play.Press(Keys.Space);
             Assert.Same(menu, Assert.Single(Game1.gameStates));
             Assert.True(menu.doUpdate);
+            Assert.Equal(popups, StatePopup.popupCount);
         }
 
         [Fact]

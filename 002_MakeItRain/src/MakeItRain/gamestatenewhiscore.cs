@@ -72,7 +72,7 @@ namespace MakeItRain
                 if (badString || playerName.Length > 12)
                 { //exit early if there is a bad character.  We don't want to save it.
                     string msg = "";
-                    if(playerName.Length > 11)
+                    if(playerName.Length > 12)
                         msg = "Please pick a name that is shorter than 12 characters";
                     else
                     {
@@ -80,9 +80,9 @@ namespace MakeItRain
                         for (int i = 0; i < badChars.Count; i++)
                         {
                             if (i + 1 >= badChars.Count)
-                                msg += ", " + badChars[i];
+                                msg += badChars[i];
                             else
-                            msg += " " + badChars[i];
+                            msg += badChars[i] + ", ";
                         }
                         msg += "\n\n Try again with a name that does not contain any of these characters";
                     }

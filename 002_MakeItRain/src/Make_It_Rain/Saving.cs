@@ -63,7 +63,7 @@ namespace MakeItRain
                 savesContainer = storageDevice.EndOpenContainer(saveResult);
 
 
-                result.AsyncWaitHandle.Close();
+                saveResult.AsyncWaitHandle.Close();
 
                 storageReady = true;
             }
@@ -86,10 +86,11 @@ namespace MakeItRain
             {
                 if (savesContainer.FileExists(highScoreFileName))
                 {
-                    Stream readStream = savesContainer.OpenFile(highScoreFileName, FileMode.Open, FileAccess.Read);
-                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(SaveData));
-                    Game1.saveData = (SaveData)xmlSerializer.Deserialize(readStream);
-                    readStream.Close();
+                    using (Stream readStream = savesContainer.OpenFile(highScoreFileName, FileMode.Open, FileAccess.Read))
+                    {
+                        XmlSerializer xmlSerializer = new XmlSerializer(typeof(SaveData));
+                        Game1.saveData = (SaveData)xmlSerializer.Deserialize(readStream);
+                    }
                 }
             }
             catch (Exception e)
@@ -104,10 +105,11 @@ namespace MakeItRain
                 if (savesContainer.FileExists(highScoreFileName))
                     savesContainer.DeleteFile(highScoreFileName);
 
-                Stream writeStream = savesContainer.OpenFile(highScoreFileName, FileMode.Create, FileAccess.ReadWrite);
-                XmlSerializer xmlSerializer = new XmlSerializer(typeof(SaveData));
-                xmlSerializer.Serialize(writeStream, Game1.saveData);
-                writeStream.Close();
+                using (Stream writeStream = savesContainer.OpenFile(highScoreFileName, FileMode.Create, FileAccess.ReadWrite))
+                {
+                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(SaveData));
+                    xmlSerializer.Serialize(writeStream, Game1.saveData);
+                }
             }
             catch (Exception e)
             {
@@ -122,10 +124,11 @@ namespace MakeItRain
                 if (savesContainer.FileExists(highScoreFileName))
                     savesContainer.DeleteFile(highScoreFileName);
 
-                Stream writeStream = savesContainer.OpenFile(highScoreFileName, FileMode.Create, FileAccess.ReadWrite);
-                XmlSerializer xmlSerializer = new XmlSerializer(typeof(SaveData));
-                xmlSerializer.Serialize(writeStream, Game1.saveData);
-                writeStream.Close();
+                using (Stream writeStream = savesContainer.OpenFile(highScoreFileName, FileMode.Create, FileAccess.ReadWrite))
+                {
+                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(SaveData));
+                    xmlSerializer.Serialize(writeStream, Game1.saveData);
+                }
             }
             catch (Exception e)
             {

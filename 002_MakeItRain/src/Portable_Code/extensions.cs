@@ -22,7 +22,7 @@ namespace MakeItRain
         public static int FindIndex<T>(this List<T> list, Func<T, bool> match)
         {
             int ret = -1;
-            for (int i = list.Count - 1; i >= 0; i--)
+            for (int i = 0; i < list.Count; i++)
             {
                 if (match(list[i]))
                 {
@@ -35,7 +35,7 @@ namespace MakeItRain
         public static T Find<T>(this List<T> list, Func<T, bool> match)
         {
             T ret = default(T);
-            for (int i = list.Count - 1; i >= 0; i--)
+            for (int i = 0; i < list.Count; i++)
             {
                 if (match(list[i]))
                 {
@@ -48,7 +48,7 @@ namespace MakeItRain
         public static List<T> FindAll<T>(this List<T> list, Func<T, bool> match)
         {
             List<T> matches = new List<T>();
-            for (int i = list.Count - 1; i >= 0; i--)
+            for (int i = 0; i < list.Count; i++)
             {
                 if (match(list[i]))
                 {

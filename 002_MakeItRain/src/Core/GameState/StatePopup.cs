@@ -84,11 +84,17 @@ namespace MakeItRain
 
             creatorGameState = gs;
             creatorGameState.doUpdate = false; //I don't care how you got here, you're just getting in the way
+
+            popupCount++;
         }
 
         protected void ClosePopup()
         {
             popupCount--;
+            if (whiteTex != null)
+                whiteTex.Dispose();
+            if (blackTex != null)
+                blackTex.Dispose();
             GameStateManager.RemoveState(this);
         }
 
@@ -118,7 +124,7 @@ namespace MakeItRain
                     Game1.StorageDevice_DeviceChanged_Action(true);
                 }
 
-                GameStateManager.RemoveState(this);
+                ClosePopup();
                 return;
             }
 
@@ -135,7 +141,7 @@ namespace MakeItRain
                     Game1.StorageDevice_DeviceChanged_Action(false);
                 }
 
-                GameStateManager.RemoveState(this);
+                ClosePopup();
             }
         }
 

@@ -214,7 +214,7 @@ namespace MakeItRain
         }
         void CheckInput()
         {
-            if (currentMoney != null)
+            if (currentMoney != null && !wrongButtonPressed)
             {
                 for (int i = 0; i < buttons.Length; i++)
                 {

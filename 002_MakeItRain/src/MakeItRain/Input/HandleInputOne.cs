@@ -37,10 +37,12 @@ namespace MakeItRain
         {
             if (Gamer.SignedInGamers.Count > 0)
             {
+                bool found = false;
                 foreach (SignedInGamer g in Gamer.SignedInGamers)
                 {
                     if (g.PlayerIndex == playerIndex)
                     {
+                        found = true;
                         if (gamer == null)
                         {
                             gamer = g;
@@ -58,9 +60,9 @@ namespace MakeItRain
                             else if (g.Gamertag == gamer.Gamertag) break;
                         }
                     }
-                    else
-                        gamer = null;
                 }
+                if (!found)
+                    gamer = null;
             }
             else
                 gamer = null;
