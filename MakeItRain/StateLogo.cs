@@ -16,7 +16,7 @@ namespace MakeItRain
         {
             timer -= (float)gameTime.ElapsedGameTime.TotalSeconds;
 
-            if(timer <= 0 || ((HandleInput)Game1.xboxInput).wasButtonPressed(Microsoft.Xna.Framework.Input.Buttons.A))
+            if(timer <= 0 || Game1.xboxInput.wasButtonPressed(Microsoft.Xna.Framework.Input.Buttons.A))
             {
                 GameStateManager.RemoveState(this);
                 GameStateManager.AddState(new StateMainMenu());

@@ -112,7 +112,7 @@ namespace MakeItRain
 
 
             //Finish
-            if (((HandleInput)Game1.xboxInput).wasButtonPressed(Buttons.A) || Game1.xboxInput.wasButtonPressed(Keys.Space))
+            if (Game1.xboxInput.wasButtonPressed(Buttons.A) || Game1.xboxInput.wasButtonPressed(Keys.Space))
             {
                 if(creatorGameState != null) 
                 {
@@ -129,7 +129,7 @@ namespace MakeItRain
             }
 
             //Cancel
-            if (((HandleInput)Game1.xboxInput).wasButtonPressed(Buttons.B) || Game1.xboxInput.wasButtonPressed(Keys.Escape))
+            if (Game1.xboxInput.wasButtonPressed(Buttons.B) || Game1.xboxInput.wasButtonPressed(Keys.Escape))
             {
                 if(creatorGameState != null) 
                 {

@@ -64,7 +64,7 @@ namespace MakeItRain
 
                     if (gamer.IsSignedInToLive)
                     {
-                        Guide.ShowMarketplace((PlayerIndex)(Game1.xboxInput.playerIndex));
+                        Guide.ShowMarketplace(Game1.xboxInput.playerIndex);
                         Game1.asyncWait = false;
                         checkbuy = true;
                     }
