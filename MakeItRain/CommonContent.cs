@@ -86,11 +86,10 @@ namespace MakeItRain
             Texture2D texture = new Texture2D(Game1.GDevice, sizeX, sizeY);
 
             Color[] dataArray = new Color[sizeX * sizeY];
-            Color startColor = color1;
 
             for (int i = 0; i < dataArray.Length; i++)
             {
-                dataArray[i] = Color.Lerp(startColor, color2, (float)(i / sizeX) / (float)sizeY);
+                dataArray[i] = Color.Lerp(color1, color2, (float)(i / sizeX) / (float)sizeY);
             }
 
             texture.SetData(dataArray);

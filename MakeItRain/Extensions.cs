@@ -81,8 +81,7 @@ namespace MakeItRain
 
         public static int PointDistance(this Point p1, Point p2) 
         {
-            int test = 1;
-            return test;
+            return 1;
         }
     }
 }

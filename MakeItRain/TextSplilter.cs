@@ -66,7 +66,6 @@ namespace MakeItRain
         }
         public static void DrawText(SpriteBatch spriteBatch, SpriteFont font, float scale, Vector2 location, TextData textData, Color foreTextColor, Color backTextColor, float buttonColorM)
         {
-            int lineSpacing = font.LineSpacing;
             Vector2 originText = font.MeasureString(textData.text) * 0.5f;
 
             spriteBatch.DrawString(font, textData.text, location, foreTextColor, 0f, originText, scale, SpriteEffects.None, 0f);
